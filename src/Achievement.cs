@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Achievement : MonoBehaviour
+{
+	[SerializeField] private AchievementSO achievement;
+	[SerializeField] private AchievmentUIData UI;
+
+	public void Refresh()
+	{
+		if (achievement.Redeemed)
+		{
+			return;
+		}
+
+		achievement.Refresh();
+
+		UI.UpdateUI(transform, (achievement.Percentage * 100).ToString("0") + "%", achievement.Percentage, achievement.Redeemed);
+	}
+
+	public void Collect()
+	{
+		achievement.Redeemed = true;
+	}
+}
