@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Monetization;
 using UnityEngine.SceneManagement;
 using UnityEngine.Analytics;
-using DG.Tweening;
 using Debug= UnityEngine.Debug;
 
 public partial class MainUi : MonoBehaviour {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using DG.Tweening;
 using System;
-using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.Analytics;
 

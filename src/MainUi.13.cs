@@ -1,7 +1,5 @@
 using System;
-using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.Analytics;
 using UnityEngine.UI;
 using Image = UnityEngine.UI.Image;

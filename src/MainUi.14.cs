@@ -2,12 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.Analytics;
-using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
-using Models;
 public partial class MainUi : MonoBehaviour
 {
     public void LukyDrawByAd()

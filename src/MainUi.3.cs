@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Audio;
 using UnityEngine.Analytics;
-using DG.Tweening;
 public partial class MainUi : MonoBehaviour
 {
     public void RightDroneUnlocked()

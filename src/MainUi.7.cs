@@ -1,11 +1,8 @@
 using UnityEngine;
-using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Analytics;
-using UnityEngine.LowLevel;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 
 public partial class MainUi : MonoBehaviour
 {

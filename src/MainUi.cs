@@ -4,8 +4,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.Audio;
-using UnityEngine.Advertisements;
-using DG.Tweening;
 
 public partial class MainUi : MonoBehaviour {
     #region VARIABLES

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using DG.Tweening;
-using UnityEngine.Advertisements;
 
 public class PlayerManager : MonoBehaviour
 {
