@@ -787,15 +787,15 @@ public class GameManager : MonoBehaviour
 
             for (int i = 1; i <= 10; i++)
             {
-                if (!PlayerPrefs.HasKey("MainSideWeapon2" + i + "UpgradeAmount"))
+                if (!PlayerPrefs.HasKey("MainSideWeapon11" + i + "UpgradeAmount"))
                 {
                     if (i == 1)
                     {
-                        PlayerPrefs.SetInt("MainSideWeapon2" + i + "UpgradeAmount", 0);
+                        PlayerPrefs.SetInt("MainSideWeapon11" + i + "UpgradeAmount", 0);
                     }
                     else
                     {
-                        PlayerPrefs.SetInt("MainSideWeapon2" + i + "UpgradeAmount", 150 * (i - 1));
+                        PlayerPrefs.SetInt("MainSideWeapon11" + i + "UpgradeAmount", 150 * (i - 1));
                     }
                 }
             }

@@ -918,6 +918,7 @@ public partial class MainUi : MonoBehaviour
                 PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") -
                                                     PlayerPrefs.GetInt("Car" + CurrentCarShowing +
                                                         "UpgradedAmount"));
+                diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
                 // Ownership must be saved before CarUpDown(0) runs, or the refresh would still
                 // show the price.
                 PlayerPrefs.SetString("CarNumber" + CurrentCarShowing + "Selected", "Yes");

@@ -54,6 +54,16 @@ public partial class MainUi : MonoBehaviour
         d8.fillAmount = PlayerPrefs.GetFloat("EightFill");
         d9.fillAmount = PlayerPrefs.GetFloat("NineFill");
         d10.fillAmount = PlayerPrefs.GetFloat("TenthFill");
+        d1R.fillAmount = PlayerPrefs.GetFloat("FirstFillR");
+        d2R.fillAmount = PlayerPrefs.GetFloat("SecondFillR");
+        d3R.fillAmount = PlayerPrefs.GetFloat("ThirdFillR");
+        d4R.fillAmount = PlayerPrefs.GetFloat("FourthFillR");
+        d5R.fillAmount = PlayerPrefs.GetFloat("FifthFillR");
+        d6R.fillAmount = PlayerPrefs.GetFloat("SixthFillR");
+        d7R.fillAmount = PlayerPrefs.GetFloat("SeventhFillR");
+        d8R.fillAmount = PlayerPrefs.GetFloat("EightFillR");
+        d9R.fillAmount = PlayerPrefs.GetFloat("NineFillR");
+        d10R.fillAmount = PlayerPrefs.GetFloat("TenthFillR");
 
 
         PlayUi PlayUiObj = (PlayUi)FindObjectOfType(typeof(PlayUi));
@@ -633,91 +643,91 @@ public partial class MainUi : MonoBehaviour
         {
             TopGunUpgradeBtnText.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun" + PlayerPrefs.GetInt("TopGunUpgrade").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage.fillAmount = PlayerPrefs.GetFloat("TopGunLevel");
-            TopGunLevelFillImage.fillAmount = PlayerPrefs.GetFloat("TopGunLevel");
+            SubTopGunLevelFillImage.fillAmount = PlayerPrefs.GetFloat("TopGunLevel");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded2").Equals("Yes"))
         {
             TopGunUpgradeBtnText2.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun2" + PlayerPrefs.GetInt("TopGunUpgrade2").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage2.fillAmount = PlayerPrefs.GetFloat("TopGunLevel2");
-            TopGunLevelFillImage2.fillAmount = PlayerPrefs.GetFloat("TopGunLevel2");
+            SubTopGunLevelFillImage2.fillAmount = PlayerPrefs.GetFloat("TopGunLevel2");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded3").Equals("Yes"))
         {
             TopGunUpgradeBtnText3.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun3" + PlayerPrefs.GetInt("TopGunUpgrade3").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage3.fillAmount = PlayerPrefs.GetFloat("TopGunLevel3");
-            TopGunLevelFillImage3.fillAmount = PlayerPrefs.GetFloat("TopGunLevel3");
+            SubTopGunLevelFillImage3.fillAmount = PlayerPrefs.GetFloat("TopGunLevel3");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded4").Equals("Yes"))
         {
             TopGunUpgradeBtnText4.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun4" + PlayerPrefs.GetInt("TopGunUpgrade4").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage4.fillAmount = PlayerPrefs.GetFloat("TopGunLevel4");
-            TopGunLevelFillImage4.fillAmount = PlayerPrefs.GetFloat("TopGunLevel4");
+            SubTopGunLevelFillImage4.fillAmount = PlayerPrefs.GetFloat("TopGunLevel4");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded5").Equals("Yes"))
         {
             TopGunUpgradeBtnText5.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun5" + PlayerPrefs.GetInt("TopGunUpgrade5").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage5.fillAmount = PlayerPrefs.GetFloat("TopGunLevel5");
-            TopGunLevelFillImage5.fillAmount = PlayerPrefs.GetFloat("TopGunLevel5");
+            SubTopGunLevelFillImage5.fillAmount = PlayerPrefs.GetFloat("TopGunLevel5");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded6").Equals("Yes"))
         {
             TopGunUpgradeBtnText6.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun6" + PlayerPrefs.GetInt("TopGunUpgrade6").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage6.fillAmount = PlayerPrefs.GetFloat("TopGunLevel6");
-            TopGunLevelFillImage6.fillAmount = PlayerPrefs.GetFloat("TopGunLevel6");
+            SubTopGunLevelFillImage6.fillAmount = PlayerPrefs.GetFloat("TopGunLevel6");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded7").Equals("Yes"))
         {
             TopGunUpgradeBtnText7.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun7" + PlayerPrefs.GetInt("TopGunUpgrade7").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage7.fillAmount = PlayerPrefs.GetFloat("TopGunLevel7");
-            TopGunLevelFillImage7.fillAmount = PlayerPrefs.GetFloat("TopGunLevel7");
+            SubTopGunLevelFillImage7.fillAmount = PlayerPrefs.GetFloat("TopGunLevel7");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded8").Equals("Yes"))
         {
             TopGunUpgradeBtnText8.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun8" + PlayerPrefs.GetInt("TopGunUpgrade8").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage8.fillAmount = PlayerPrefs.GetFloat("TopGunLevel8");
-            TopGunLevelFillImage8.fillAmount = PlayerPrefs.GetFloat("TopGunLevel8");
+            SubTopGunLevelFillImage8.fillAmount = PlayerPrefs.GetFloat("TopGunLevel8");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded9").Equals("Yes"))
         {
             TopGunUpgradeBtnText9.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun9" + PlayerPrefs.GetInt("TopGunUpgrade9").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage9.fillAmount = PlayerPrefs.GetFloat("TopGunLevel9");
-            TopGunLevelFillImage9.fillAmount = PlayerPrefs.GetFloat("TopGunLevel9");
+            SubTopGunLevelFillImage9.fillAmount = PlayerPrefs.GetFloat("TopGunLevel9");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded10").Equals("Yes"))
         {
             TopGunUpgradeBtnText10.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun10" + PlayerPrefs.GetInt("TopGunUpgrade10").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage10.fillAmount = PlayerPrefs.GetFloat("TopGunLevel10");
-            TopGunLevelFillImage10.fillAmount = PlayerPrefs.GetFloat("TopGunLevel10");
+            SubTopGunLevelFillImage10.fillAmount = PlayerPrefs.GetFloat("TopGunLevel10");
         }
 
         if (PlayerPrefs.GetString("IsTopGunUpgraded11").Equals("Yes"))
         {
             TopGunUpgradeBtnText11.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun11" + PlayerPrefs.GetInt("TopGunUpgrade11").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage11.fillAmount = PlayerPrefs.GetFloat("TopGunLevel11");
-            TopGunLevelFillImage11.fillAmount = PlayerPrefs.GetFloat("TopGunLevel11");
+            SubTopGunLevelFillImage11.fillAmount = PlayerPrefs.GetFloat("TopGunLevel11");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded12").Equals("Yes"))
         {
             TopGunUpgradeBtnText12.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun12" + PlayerPrefs.GetInt("TopGunUpgrade12").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage12.fillAmount = PlayerPrefs.GetFloat("TopGunLevel12");
-            TopGunLevelFillImage12.fillAmount = PlayerPrefs.GetFloat("TopGunLevel12");
+            SubTopGunLevelFillImage12.fillAmount = PlayerPrefs.GetFloat("TopGunLevel12");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded13").Equals("Yes"))
         {
             TopGunUpgradeBtnText13.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun13" + PlayerPrefs.GetInt("TopGunUpgrade13").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage13.fillAmount = PlayerPrefs.GetFloat("TopGunLevel13");
-            TopGunLevelFillImage13.fillAmount = PlayerPrefs.GetFloat("TopGunLevel13");
+            SubTopGunLevelFillImage13.fillAmount = PlayerPrefs.GetFloat("TopGunLevel13");
         }
         if (PlayerPrefs.GetString("IsTopGunUpgraded14").Equals("Yes"))
         {
             TopGunUpgradeBtnText14.GetComponent<Text>().text = PlayerPrefs.GetInt("MainTopGun14" + PlayerPrefs.GetInt("TopGunUpgrade14").ToString() + "UpgradeAmount").ToString();
             TopGunLevelFillImage14.fillAmount = PlayerPrefs.GetFloat("TopGunLevel14");
-            TopGunLevelFillImage14.fillAmount = PlayerPrefs.GetFloat("TopGunLevel14");
+            SubTopGunLevelFillImage14.fillAmount = PlayerPrefs.GetFloat("TopGunLevel14");
         }
 
         // The mounted side pistols loop over the same 1 to 14 keys as the upgrade blocks above.

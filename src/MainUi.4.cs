@@ -785,9 +785,9 @@ public partial class MainUi : MonoBehaviour
             // This flag is also unsuffixed here and shared across cars.
             if (PlayerPrefs.GetString("IsTopGunUpgraded").Equals("Yes"))
             {
-                // The level key is "TopGunUpgraded", which is distinct from the "IsTopGunUpgraded"
+                // The level key is "TopGunUpgrade", which is distinct from the "IsTopGunUpgraded"
                 // flag above. Levels 0 to 10 open the submenu.
-                if (PlayerPrefs.GetInt("TopGunUpgraded") <= 10)
+                if (PlayerPrefs.GetInt("TopGunUpgrade") <= 10)
                 {
                     Upgrades[CurrentCarShowing - 1].SetActive(false);
                     testDriveButton.SetActive(false);
@@ -828,7 +828,7 @@ public partial class MainUi : MonoBehaviour
             if (PlayerPrefs.GetString("IsTopGunUpgraded2").Equals("Yes"))
             {
                 // The level key and the flag key share the suffix and must be kept in step.
-                if (PlayerPrefs.GetInt("TopGunUpgraded2") <= 10)
+                if (PlayerPrefs.GetInt("TopGunUpgrade2") <= 10)
                 {
                     Upgrades[CurrentCarShowing - 1].SetActive(false);
                     testDriveButton.SetActive(false);
@@ -866,7 +866,7 @@ public partial class MainUi : MonoBehaviour
         {
             if (PlayerPrefs.GetString("IsTopGunUpgraded3").Equals("Yes"))
             {
-                if (PlayerPrefs.GetInt("TopGunUpgraded3") <= 10)
+                if (PlayerPrefs.GetInt("TopGunUpgrade3") <= 10)
                 {
                     Upgrades[CurrentCarShowing - 1].SetActive(false);
                     testDriveButton.SetActive(false);

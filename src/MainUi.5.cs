@@ -19,7 +19,7 @@ public partial class MainUi : MonoBehaviour {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded4").Equals ("Yes")) {
 				// Level 10 still opens the upgrade screen; only a level of 11 or more is treated
 				// as fully upgraded. A level that was never saved reads as 0 and also opens it.
-				if (PlayerPrefs.GetInt ("TopGunUpgraded4") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade4") <= 10) {
 					// Car numbers start at 1 and the per-car arrays start at 0, so car 3 uses
 					// element 2. Each per-car array needs an entry for every car the garage can
 					// show, or this index runs past its end.
@@ -58,7 +58,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick5 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded5").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded5") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade5") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -83,7 +83,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick6 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded6").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded6") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade6") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -108,7 +108,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick7 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded7").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded7") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade7") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -133,7 +133,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick8 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded8").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded8") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade8") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -158,7 +158,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick9 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded9").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded9") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade9") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -183,7 +183,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick10 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded10").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded10") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade10") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -208,7 +208,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick11 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded11").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded11") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade11") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -233,7 +233,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick12 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded12").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded12") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade12") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -259,7 +259,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick13 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded13").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded13") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade13") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);
@@ -284,7 +284,7 @@ public partial class MainUi : MonoBehaviour {
 	public void OnTopGunClick14 () {
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			if (PlayerPrefs.GetString ("IsTopGunUpgraded14").Equals ("Yes")) {
-				if (PlayerPrefs.GetInt ("TopGunUpgraded14") <= 10) {
+				if (PlayerPrefs.GetInt ("TopGunUpgrade14") <= 10) {
 					Upgrades [CurrentCarShowing - 1].SetActive (false);
 					testDriveButton.SetActive (false);
 					carButton.SetActive (false);

@@ -312,9 +312,18 @@ public partial class MainUi : MonoBehaviour
         // UpgradeLevel is 1-based. The old level's object must be hidden before the increment, or
         // the wrong element would be switched off.
         menu[car.MainWeapon.UpgradeLevel - 1].SetActive(false);
-        car.MainWeapon.UpgradeLevel += 1;
-        // Each upgrade adds 0.1 to the fill, so ten upgrades move the bar by a full 1.0.
-        car.MainWeapon.LevelForFill += 0.1f;
+        if (car.MainWeapon.UpgradeLevel < 10)
+        {
+            car.MainWeapon.UpgradeLevel += 1;
+            // Each upgrade adds 0.1 to the fill, so ten upgrades move the bar by a full 1.0.
+            car.MainWeapon.LevelForFill += 0.1f;
+        }
+        else if (car.MainWeapon.UpgradeLevel == 10)
+        {
+            car.MainWeapon.UpgradeLevel = 11;
+            car.MainWeapon.LevelForFill = 1f;
+            BackFromSubMenu("SubMenuMainWeapon");
+        }
         menu[car.MainWeapon.UpgradeLevel - 1].SetActive(true);
         SetAllTotalCoinTextsOfPanels();
         // The callback is null here, so this refresh only redraws the sub-menu data and does not

@@ -138,7 +138,7 @@ public partial class MainUi : MonoBehaviour
 
     public void UpgradeArmor()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon" + PlayerPrefs.GetInt("CurrentArmorUpgrade") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor" + PlayerPrefs.GetInt("CurrentArmorUpgrade") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -156,7 +156,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor2()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon2" + PlayerPrefs.GetInt("CurrentArmorUpgrade2") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor2" + PlayerPrefs.GetInt("CurrentArmorUpgrade2") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -174,7 +174,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor3()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon3" + PlayerPrefs.GetInt("CurrentArmorUpgrade3") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor3" + PlayerPrefs.GetInt("CurrentArmorUpgrade3") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -192,7 +192,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor4()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon4" + PlayerPrefs.GetInt("CurrentArmorUpgrade4") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor4" + PlayerPrefs.GetInt("CurrentArmorUpgrade4") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -210,7 +210,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor5()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon5" + PlayerPrefs.GetInt("CurrentArmorUpgrade5") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor5" + PlayerPrefs.GetInt("CurrentArmorUpgrade5") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -228,7 +228,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor6()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon6" + PlayerPrefs.GetInt("CurrentArmorUpgrade6") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor6" + PlayerPrefs.GetInt("CurrentArmorUpgrade6") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -246,7 +246,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor7()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon7" + PlayerPrefs.GetInt("CurrentArmorUpgrade7") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor7" + PlayerPrefs.GetInt("CurrentArmorUpgrade7") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -264,7 +264,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor8()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon8" + PlayerPrefs.GetInt("CurrentArmorUpgrade8") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor8" + PlayerPrefs.GetInt("CurrentArmorUpgrade8") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -282,7 +282,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor9()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon9" + PlayerPrefs.GetInt("CurrentArmorUpgrade9") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor9" + PlayerPrefs.GetInt("CurrentArmorUpgrade9") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -300,7 +300,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor10()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon10" + PlayerPrefs.GetInt("CurrentArmorUpgrade10") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor10" + PlayerPrefs.GetInt("CurrentArmorUpgrade10") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -318,7 +318,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor11()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon11" + PlayerPrefs.GetInt("CurrentArmorUpgrade11") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor11" + PlayerPrefs.GetInt("CurrentArmorUpgrade11") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -336,7 +336,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor12()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon12" + PlayerPrefs.GetInt("CurrentArmorUpgrade12") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor12" + PlayerPrefs.GetInt("CurrentArmorUpgrade12") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -354,7 +354,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor13()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon13" + PlayerPrefs.GetInt("CurrentArmorUpgrade13") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor13" + PlayerPrefs.GetInt("CurrentArmorUpgrade13") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();
@@ -372,7 +372,7 @@ public partial class MainUi : MonoBehaviour
     }
     public void UpgradeArmor14()
     {
-        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("MainWeapon14" + PlayerPrefs.GetInt("CurrentArmorUpgrade14") + "UpgradeAmount"))
+        if (PlayerPrefs.GetInt("TotalCoins") >= PlayerPrefs.GetInt("Armor14" + PlayerPrefs.GetInt("CurrentArmorUpgrade14") + "UpgradeAmount"))
         {
             BuyOrNOtAudioSource.clip = BuyClip;
             BuyOrNOtAudioSource.Play();

@@ -530,9 +530,10 @@ namespace UnityEngine
 
         /// <summary>
         /// Gives each serialized reference that the builder left null what a scene would hold: the
-        /// object named after the field (with the component asked for), else for a script type the
-        /// scene's component of that type, else a blank object named after the field. Null arrays
-        /// and lists become empty; their null elements are filled the same way.
+        /// component asked for on the object named after the field, else for a script type the
+        /// scene's component of that type, else the object named after the field (a blank one if
+        /// there is none) given that component. Null arrays and lists become empty; their null
+        /// elements are filled the same way.
         /// </summary>
         private static void Fill(List<GameObject> made, Transform blanksUnder)
         {
@@ -549,10 +550,11 @@ namespace UnityEngine
                 if (t == typeof(GameObject)) return Named(n) ?? Blank(n);
                 if (typeof(Component).IsAssignableFrom(t))
                 {
-                    var c = Named(n)?.GetComponent(t)
+                    var named = Named(n);
+                    var c = named?.GetComponent(t)
                         ?? (IsEngineType(t) ? null : made.Where(g => !g.destroyed).Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null));
                     if (c != null) return c;
-                    var go = Blank(n);
+                    var go = named ?? Blank(n);
                     c = t == typeof(Transform) ? go.transform : go.AddComponent(t);
                     if (!IsEngineType(t)) queue.Enqueue(c);
                     return c;

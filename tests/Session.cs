@@ -16,9 +16,18 @@ public sealed class Session : IDisposable
 
     public Session() => Start();
 
-    /// <summary>Saves PlayerPrefs, forgets everything a process holds, and starts the host again.</summary>
-    public void Restart()
+    /// <summary>
+    /// Writes these values over the save, saves PlayerPrefs, forgets everything a process holds,
+    /// and starts the host again.
+    /// </summary>
+    public void Restart(params (string key, object value)[] save)
     {
+        foreach (var (key, value) in save)
+        {
+            if (value is int i) PlayerPrefs.SetInt(key, i);
+            else if (value is float f) PlayerPrefs.SetFloat(key, f);
+            else PlayerPrefs.SetString(key, (string)value);
+        }
         PlayerPrefs.Save();
         Start();
     }
@@ -45,6 +54,10 @@ public sealed class Session : IDisposable
     public GameObject Object(string name) => Engine.Named(name);
 
     public string Text(string name) => Object(name).GetComponent<Text>().text;
+
+    public bool Shown(string name) => Object(name).activeInHierarchy;
+
+    public float Fill(string name) => Object(name).GetComponent<Image>().fillAmount;
 
     public T Find<T>() where T : Component => Engine.Find<T>().First();
 
