@@ -14,11 +14,13 @@ public class Achievement : MonoBehaviour
 
 		achievement.Refresh();
 
-		UI.UpdateUI(transform, (achievement.Percentage * 100).ToString("0") + "%", achievement.Percentage, achievement.Redeemed);
+		UI.UpdateUI(transform, (achievement.Percentage * 100).ToString("0") + "%", achievement.Percentage, achievement.Unlocked);
 	}
 
 	public void Collect()
 	{
 		achievement.Redeemed = true;
+		PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") + achievement.RewardAmount);
+		((MainUi)FindObjectOfType(typeof(MainUi))).diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
 	}
 }

@@ -9,6 +9,7 @@ public class AchievementSO : ScriptableObject
 	[SerializeField] private string keyToTarget;
 	[SerializeField] private AchievementBanner bannerPrefab;
 
+	public int RewardAmount => rewardAmount;
 	public float Value => PlayerPrefs.GetFloat(keyToTarget);
 	public float Percentage => Mathf.Clamp01(Value / targetValue);
 

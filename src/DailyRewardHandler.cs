@@ -76,8 +76,8 @@ public class DailyRewardHandler : MonoBehaviour
         }
     }
     /// <summary>
-    /// Ticks once a second while StartCounting is false and stops when the elapsed Hours component
-    /// reaches 1, then enables the collect button.
+    /// Ticks once a second while StartCounting is false and stops once a whole day has passed, then
+    /// enables the collect button.
     /// </summary>
     IEnumerator Counting()
     {
@@ -90,7 +90,7 @@ public class DailyRewardHandler : MonoBehaviour
                 // Remaining time is built from each component on its own, e.g. 2h10m5s elapsed
                 // shows "21 : 49 : 55"; the seconds part runs from 60 down to 1, never 0.
                 RewardInNext.text = "time left " + "" + (23 - difference.Hours) + " : " + (59 - difference.Minutes) + " : " + (60 - difference.Seconds);
-                if (difference.Hours == 1)
+                if (difference.Days >= 1)
                 {
                     break;
                 }

@@ -2675,9 +2675,8 @@ public class GameManager : MonoBehaviour
         // countdown finishes.
         if (PlayerPrefs.GetInt("DialogBoxTime") <= 0)
         {
-            // Both the saved string and the static bool are set so readers of either one see the
-            // dialog as active.
-            PlayerPrefs.SetString("IsActiveDialogBox", "Yes");
+            // Only the static flag is set: the saved "IsActiveDialogBox" stays "No" until the
+            // player rates the game, and the readers open the dialog while it is "No".
             IsActiveDialogBox = true;
         }
     }

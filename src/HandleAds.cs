@@ -89,7 +89,7 @@ public class HandleAds : MonoBehaviour
     }
     public void GlaxyWar()
     {
-        PlayerPrefs.SetString("Ad2Shown", "Yes");
+        PlayerPrefs.SetString("Ad1Shown", "Yes");
         AdsToShowList[0].SetActive(false);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.alien.shooter");
         AdShowList.Clear();

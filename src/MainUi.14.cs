@@ -21,6 +21,7 @@ public partial class MainUi : MonoBehaviour
                     // The coroutine is started by its name as a string, so renaming
                     // ProcessLuckyDraw without updating this call stops the draw without any
                     // compile error.
+                    GameManager.IsLuckyDrawAd = true;
                     StartCoroutine("ProcessLuckyDraw");
                 }
             );
@@ -170,8 +171,8 @@ public partial class MainUi : MonoBehaviour
             PlayerPrefs.SetString("IsSideWeaponUpgraded", "Yes");
             SideWeaponLevelFillImage.fillAmount = 1;
             SubSideWeaponLevelFillImage.fillAmount = 1;
-            // CurrentCar is 1-based, and SidePistolsObj is indexed per car.
-            SidePistolsObj[PlayerPrefs.GetInt("CurrentCar") - 1].SetActive(true);
+            // The prize is car 1's side weapon, so car 1's pistols are shown.
+            SidePistolsObj[0].SetActive(true);
             PickedNumber = 6;
         }
         int currentpos = 0;
@@ -369,7 +370,7 @@ public partial class MainUi : MonoBehaviour
     {
         if (PlayerPrefs.GetFloat("AvoidHurdles") >= 10000)
         {
-            heavyVehicleDestroyText.text = "COMPLETED";
+            avoidHurdlesText.text = "COMPLETED";
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") + 50);
             // number update 
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();

@@ -137,10 +137,10 @@ public partial class MainUi : MonoBehaviour
             heavyVehicleDestroyImage.fillAmount = PlayerPrefs.GetFloat("HVDestroy")/10000;
             heavyVehicleDestroyText.text = (((PlayerPrefs.GetFloat("HVDestroy")/10000)*100).ToString("0"))+"%";
         }
-        if(PlayerPrefs.GetFloat("HVDestroy") <= 10000)
+        if(PlayerPrefs.GetFloat("AvoidHurdles") <= 10000)
         {
-            avoidHurdlesImage.fillAmount = PlayerPrefs.GetFloat("HVDestroy")/10000;
-            avoidHurdlesText.text = (((PlayerPrefs.GetFloat("HVDestroy")/10000)*100).ToString("0"))+"%";
+            avoidHurdlesImage.fillAmount = PlayerPrefs.GetFloat("AvoidHurdles")/10000;
+            avoidHurdlesText.text = (((PlayerPrefs.GetFloat("AvoidHurdles")/10000)*100).ToString("0"))+"%";
         }
         // The distance target is 500000. Covering 125000 gives a fill of 0.25, shown as "25%".
         if(PlayerPrefs.GetFloat("TotalDistanceCover") <= 500000)

@@ -201,7 +201,7 @@ public partial class MainUi : MonoBehaviour
         GameManager.AdCoins = coinsamounttoreward;
         if (AdManager.Instance.RewardedAvailable)
         {
-            AdManager.Instance.ShowRewardedVideo(GiveCoins);
+            AdManager.Instance.ShowRewardedVideo(() => StartCoroutine(CoinsRewardedByAdOrNot("Rewarded")));
         }
         // This event is logged whether or not a rewarded video was available and shown.
         Analytics.CustomEvent("ShowRewardedAdForCoins");

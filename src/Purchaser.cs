@@ -33,6 +33,14 @@ public class Purchaser : MonoBehaviour, IStoreListener
 			{
 				return;
 			}
+			var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+			builder.AddProduct(PRODUCT_1000_COINS, ProductType.Consumable);
+			builder.AddProduct(PRODUCT_5000_COINS, ProductType.Consumable);
+			builder.AddProduct(PRODUCT_10000_COINS, ProductType.Consumable);
+			builder.AddProduct(PRODUCT_15000_COINS, ProductType.Consumable);
+			builder.AddProduct(PRODUCT_20000_COINS, ProductType.Consumable);
+			builder.AddProduct(PRODUCT_25000_COINS, ProductType.Consumable);
+			UnityPurchasing.Initialize(this, builder);
 		}
 
 		private bool IsInitialized()
@@ -152,7 +160,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 			{
 				Debug.Log("else");
 			}
-			
+			((PurchaseManagerShop)FindObjectOfType(typeof(PurchaseManagerShop))).PurchaseComplete();
 
 			return PurchaseProcessingResult.Complete;
 		}
@@ -160,6 +168,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
 		{
 			Debug.Log($"OnPurchaseFailed: FAIL. Product: '{product.definition.storeSpecificId}', PurchaseFailureReason: {failureReason}");
+			((PurchaseManagerShop)FindObjectOfType(typeof(PurchaseManagerShop))).purchaseFailed();
 		}
 	
 }

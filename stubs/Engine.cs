@@ -39,6 +39,9 @@ namespace UnityEngine
         internal static float time, unscaledTime, fixedTime;
         internal static bool inFixedStep;
 
+        /// <summary>Makes UnityEngine.Random repeat the sequence of this seed.</summary>
+        public static void Seed(int seed) => Random.generator = new System.Random(seed);
+
         /// <summary>Forgets every object and starts over with the PlayerPrefs kept in dataPath.</summary>
         public static void Reset(string dataPath, int? seed = null)
         {
