@@ -407,6 +407,16 @@ public class BulletPooling : MonoBehaviour
 
 
         //MachineGun
+        // Built when any car's top gun is upgraded ("IsTopGunUpgraded" for car 1, with the number
+        // for cars 2 to 14), the same test that lets PlayerSliderMovement fire it.
+        bool IsTopGunUnLocked = false;
+        for (int i = 1; i <= 14; i++)
+        {
+            if (PlayerPrefs.GetString("IsTopGunUpgraded" + (i == 1 ? "" : i.ToString())).Equals("Yes"))
+            {
+                IsTopGunUnLocked = true;
+            }
+        }
         if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
         {
             MachineGunBulletToPooledsList = new List<GameObject>();
@@ -417,7 +427,7 @@ public class BulletPooling : MonoBehaviour
                 MachineGunBulletToPooledsList.Add(MachineGuntempGameObject);
             }
         }
-        else if (PlayerPrefs.GetString("IsTopGunUpgraded").Equals("Yes"))
+        else if (IsTopGunUnLocked)
         {
             MachineGunBulletToPooledsList = new List<GameObject>();
             for (int i = 0; i < MachineGunBulletsAmount; i++)

@@ -186,6 +186,8 @@ public class EnemyVehicle : MonoBehaviour
         VehicleLifefillimage.enabled = false;
         VehicleLifefillimage.fillAmount = 1;
         bulletshits = DestroyMeAfterBullets;
+        // A new trip: the bottom-of-screen check in Update may fire again.
+        isOffScrceen = false;
 
         // Jitter is applied after the boost check, so a boosted vehicle ranges between -31 and
         // -29.

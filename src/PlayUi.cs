@@ -194,9 +194,10 @@ public class PlayUi : MonoBehaviour
 
         Time.timeScale = 1;
         PlayCoinsText.text = PlayCoins.ToString();
-        // The bar starts full at the saved max armor. The Health field stays separate.
-        HealthSlider.value = PlayerPrefs.GetInt("PlayerMaxArmor");
+        // The bar starts full at the saved max armor: the max is set first, as the slider clamps
+        // its value to it. The Health field stays separate.
         HealthSlider.maxValue = PlayerPrefs.GetInt("PlayerMaxArmor");
+        HealthSlider.value = PlayerPrefs.GetInt("PlayerMaxArmor");
         LevelSlider.minValue = 0;
         // Points needed for this level: level 1 needs 1000, levels 2 to 4 need level × 2000 (level
         // 3 needs 6000), and higher levels need level × 2500 (level 5 needs 12500).

@@ -36,7 +36,7 @@ public sealed class Session : IDisposable
     private static readonly (FieldInfo field, object value)[] FirstStatics = typeof(MainUi).Assembly.GetTypes()
         .Where(t => !t.IsGenericTypeDefinition)
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-        .Where(f => !f.IsLiteral)
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
         .Select(f => (f, f.GetValue(null)))
         .ToArray();
 
