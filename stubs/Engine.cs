@@ -45,7 +45,8 @@ namespace UnityEngine
         /// <summary>Forgets every object and starts over with the PlayerPrefs kept in dataPath.</summary>
         public static void Reset(string dataPath, int? seed = null)
         {
-            Random.generator = seed.HasValue ? new System.Random(seed.Value) : new System.Random();
+            if (seed.HasValue) Seed(seed.Value);
+            else Random.generator = new System.Random();
             asyncLoad = null;
             foreach (var go in objects.ToArray()) Kill(go);
             objects.Clear();
