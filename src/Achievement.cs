@@ -19,6 +19,11 @@ public class Achievement : MonoBehaviour
 
 	public void Collect()
 	{
+		if (achievement.Redeemed)
+		{
+			return;
+		}
+
 		achievement.Redeemed = true;
 		PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") + achievement.RewardAmount);
 		((MainUi)FindObjectOfType(typeof(MainUi))).diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();

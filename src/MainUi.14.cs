@@ -22,6 +22,7 @@ public partial class MainUi : MonoBehaviour
                     // ProcessLuckyDraw without updating this call stops the draw without any
                     // compile error.
                     GameManager.IsLuckyDrawAd = true;
+                    PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
                     StartCoroutine("ProcessLuckyDraw");
                 }
             );

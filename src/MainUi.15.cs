@@ -298,6 +298,7 @@ public partial class MainUi : MonoBehaviour
 
 	public void GiveCoins()
 	{
+		PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
 		RewardedByAdOrNotPanel.SetActive(true);
 		RewardedByAdOrNotText.text = "You Got 50 Coins";
 		// Adds 50 coins. The panel text above must match this amount.
@@ -367,6 +368,7 @@ public partial class MainUi : MonoBehaviour
 
 	public void EarnGemVideoComplete()
 	{
+		PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
 		// The shop panel closes before the reward panel opens, so the reward message is not hidden
 		// behind it.
 		ShopClosed();
@@ -387,6 +389,7 @@ public partial class MainUi : MonoBehaviour
 
 	public void EarnCoinVideoComplete()
 	{
+		PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
 		closeBuycoinsPanel();
 		RewardedByAdOrNotPanel.SetActive(true);
 		// Adds 20 coins, which is less than the 50 given in GiveCoins. The text below must match
@@ -406,6 +409,7 @@ public partial class MainUi : MonoBehaviour
 	
 	public void EarnKeyVideoComplete()
 	{
+		PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
 		closeBuyKeyPanel();
 		// Each key video adds 1 to "TotalKeys".
 		PlayerPrefs.SetInt("TotalKeys", PlayerPrefs.GetInt("TotalKeys") + 1);

@@ -58,6 +58,7 @@ public partial class MainUi : MonoBehaviour
         // dialog on return.
         GameManager.IsActiveDialogBox = false;
         mUIDialogBox.SetActive(false);
+        PlayerPrefs.SetString("IsActiveDialogBox", "Yes");
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
 	}
 	public void Dislike()
@@ -511,6 +512,7 @@ public partial class MainUi : MonoBehaviour
     /// </summary>
     public void AfterVideoTestDriveOn()
     {
+        PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
         if (CurrentCarShowing == 2)
         {
             PlayerPrefs.SetString("TestDriveCar2", "Yes");

@@ -218,6 +218,7 @@ public partial class MainUi : MonoBehaviour
             // Adds the amount stored by ShowRewardedAdForCoins. Example: with 40 coins and an
             // AdCoins of 50, the saved total becomes 90.
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + GameManager.AdCoins);
+            PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
             SetAllTotalCoinTextsOfPanels();
             RewardedByAdOrNotText.text = "coins " + GameManager.AdCoins.ToString() + " rewarded";
 

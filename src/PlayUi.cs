@@ -601,6 +601,7 @@ public class PlayUi : MonoBehaviour
             AdManager.Instance.ShowRewardedVideo(delegate
             {
                 watchVideoPanel.SetActive(false);
+                PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1);
                 // The reward sets keys to 5 rather than adding to them.
                 PlayerPrefs.SetInt("TotalKeys", 5);
             });
@@ -671,7 +672,7 @@ public class PlayUi : MonoBehaviour
         {
             // The callback runs only when the ad reports a reward. If the player skips, no resume
             // starts from here.
-            AdManager.Instance.ShowRewardedVideo(() => AdRewardedOrNotCo("Rewarded"));
+            AdManager.Instance.ShowRewardedVideo(() => { PlayerPrefs.SetFloat("TotalVideosWatch", PlayerPrefs.GetFloat("TotalVideosWatch") + 1); AdRewardedOrNotCo("Rewarded"); });
         }
         else
         {

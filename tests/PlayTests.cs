@@ -338,6 +338,7 @@ public class PlayTests
         Assert.True(game.Object("GameOverAdBtn").GetComponent<Button>().interactable);
         game.Tap("PlayUi.OnTimerAdClick", "wait 2.1");
         Assert.Equal("resuming . . .", game.Text("RewardedOrNotResultText"));
+        Assert.Equal(1f, PlayerPrefs.GetFloat("TotalVideosWatch"));
         Assert.True(game.Object("Car1").activeSelf && game.Object("PlayerMovementSliderObj").activeSelf);
         Assert.Equal((1f, 2f), (Time.timeScale, Health(game).value));
         Assert.False(game.Object("Car1").GetComponent<BoxCollider2D>().enabled);
@@ -381,7 +382,7 @@ public class PlayTests
         game.Tap("AdTimer.OnAdTimeOver", "wait 2", "PlayUi.Restart");
         Assert.True(game.Object("watchVideoPanel").activeSelf);
         game.Tap("PlayUi.watchVideoForKeyinPlayUi", "wait 0.1");
-        Assert.Equal(5, PlayerPrefs.GetInt("TotalKeys"));
+        Assert.Equal((5, 1f), (PlayerPrefs.GetInt("TotalKeys"), PlayerPrefs.GetFloat("TotalVideosWatch")));
         Assert.False(game.Object("watchVideoPanel").activeSelf);
 
         game.Tap("PlayUi.Home");

@@ -171,6 +171,17 @@ public class ShopTests
     }
 
     [Fact]
+    public void EachRewardedVideoWatchedCountsTowardsItsAchievement()
+    {
+        using var game = new Session();
+        game.Tap("MainUi.EarnGemsVideo", "MainUi.EarnCoinsVideo", "MainUi.EarnKeyVideo", "MainUi.ShowAdOnAdAvailable", "MainUi.ShowRewardedAdForCoins 50", "MainUi.LukyDrawByAd", "wait 0.1");
+        game.Restart();
+        Assert.Equal("1%", game.Text("videoWatchText"));
+        game.Tap("MainUi.AdForTestDrive", "wait 0.1");
+        Assert.Equal(7f, PlayerPrefs.GetFloat("TotalVideosWatch"));
+    }
+
+    [Fact]
     public void LuckyDrawsArePaidByCoinsOrAnAdOnceEach()
     {
         using var game = new Session();
@@ -288,6 +299,17 @@ public class ShopTests
     }
 
     [Fact]
+    public void ACollectedAchievementPaysNoMore()
+    {
+        using var game = new Session();
+        game.Restart(("TotalCoinsCollect", 20000f));
+        game.Tap("click Achievement5.rewardButton", "click Achievement5.rewardButton");
+        game.Restart();
+        game.Tap("click Achievement5.rewardButton");
+        Assert.Equal(55, PlayerPrefs.GetInt("TotalDiamonds"));
+    }
+
+    [Fact]
     public void RatingDialogOpensWhenTheCountdownEnds()
     {
         using var game = new Session();
@@ -307,6 +329,17 @@ public class ShopTests
 
         game.Restart(("DialogBoxTime", 0));
         game.Tap("wait 1.1", "MainUi.RateUsThroughDialogBox", "wait 1");
+        Assert.False(game.Shown("mUIDialogBox"));
+    }
+
+    [Fact]
+    public void ARatingGivenInTheMenuIsKept()
+    {
+        using var game = new Session();
+        game.Restart(("DialogBoxTime", 0));
+        game.Tap("wait 1.1", "MainUi.RateUsThroughDialogBox");
+        game.Restart();
+        game.Tap("wait 2");
         Assert.False(game.Shown("mUIDialogBox"));
     }
 
