@@ -209,6 +209,7 @@ public static partial class SceneTable
         Engine.Prefabs["Missile"] = () => Body(Obj("Missile"), "Missile", new Vector2(0f, -15f), new Vector2(0.6f, 1.5f));
         Engine.Prefabs["ScoreCanvas"] = () => Child(Obj("ScoreCanvas", typeof(AutoDestroy)), "ScoreText", typeof(Text));
         Engine.Prefabs["Magnet"] = () => Obj("Magnet", typeof(Magnet), typeof(BoxCollider2D)).GetComponent<BoxCollider2D>().size = new Vector2(6f, 6f);
+        Engine.Prefabs["AchievementBanner"] = () => Obj("AchievementBanner", typeof(RectTransform), typeof(AchievementBanner));
         Engine.Prefabs["Boost"] = () => Body(Obj("Boost", typeof(Boost)), "Boost", Vector2.zero, new Vector2(2f, 5f));
     }
 }

@@ -8,6 +8,8 @@ public class AchievementSO : ScriptableObject
 	[SerializeField] private int targetValue;
 	[SerializeField] private string keyToTarget;
 	[SerializeField] private AchievementBanner bannerPrefab;
+	[SerializeField] private Sprite icon;
+	[SerializeField] private string description;
 
 	public int RewardAmount => rewardAmount;
 	public float Value => PlayerPrefs.GetFloat(keyToTarget);
@@ -45,5 +47,6 @@ public class AchievementSO : ScriptableObject
 
 	private void OnAchievementUnlocked()
 	{
+		Instantiate(bannerPrefab, FindObjectOfType<Canvas>().transform).OnAchievementUnlock(icon, description);
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets: Rigidbody2D, Collider2D,
 // BoxCollider2D, SpriteRenderer, Sprite, SortingLayer, Animator, ParticleSystem, AudioSource,
-// AudioClip and UnityEngine.Audio.AudioMixer. They hold what is set; nothing is drawn or played.
+// AudioClip, Canvas and UnityEngine.Audio.AudioMixer. They hold what is set; nothing is drawn or played.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -98,6 +98,8 @@ namespace UnityEngine
     }
 
     public class AudioClip : Object { }
+
+    public class Canvas : Behaviour { }
 
     public class AudioSource : Behaviour
     {

@@ -605,7 +605,7 @@ namespace UnityEngine
 
         // ---- Instantiate -------------------------------------------------------------------
 
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent = null)
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
             var source = original is GameObject g ? g : ((Component)original).gameObject;
@@ -616,7 +616,7 @@ namespace UnityEngine
             GameObject copy;
             try
             {
-                copy = CopyTree(source, null, map);
+                copy = CopyTree(source, parent, map);
                 copy.name = source.name + "(Clone)";
                 foreach (var pair in map.ToArray())
                 {
@@ -642,7 +642,7 @@ namespace UnityEngine
             copy.transform.parent = parent;
             foreach (var c in source.components)
             {
-                if (!(c is Transform) && !c.destroyed) map[c] = copy.AddComponent(c.GetType());
+                if (c != source.transform && !c.destroyed) map[c] = copy.AddComponent(c.GetType());
             }
             foreach (var child in source.transform.children) CopyTree(child.gameObject, copy.transform, map);
             return copy;

@@ -310,6 +310,21 @@ public class ShopTests
     }
 
     [Fact]
+    public void AnAchievementThatUnlocksShowsItsBannerOnce()
+    {
+        using var game = new Session();
+        Assert.Null(game.Object("AchievementBanner(Clone)"));
+
+        game.Restart(("SVDestroy", 12000f));
+        Assert.Equal("Destroy 10000 small vehicles", game.Text("descriptionText"));
+        game.Tap("wait 4");
+        Assert.Null(game.Object("AchievementBanner(Clone)"));
+
+        game.Restart();
+        Assert.Null(game.Object("AchievementBanner(Clone)"));
+    }
+
+    [Fact]
     public void RatingDialogOpensWhenTheCountdownEnds()
     {
         using var game = new Session();
