@@ -1060,9 +1060,7 @@ public partial class MainUi : MonoBehaviour
         {
             PlayerPrefs.SetInt("TotalCoins",
                 PlayerPrefs.GetInt("TotalCoins") - 200);
-            // Only the main coin label is updated here, not every panel through
-            // SetAllTotalCoinTextsOfPanels.
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             // The flag is set before the coroutine starts, so the draw knows coins paid for it.
             GameManager.IsLuckyDrawCoins = true;
             // Starting the coroutine by its name string means a method named ProcessLuckyDraw must

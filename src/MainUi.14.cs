@@ -475,7 +475,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     // Each purchase adds 0.1 to the saved fill, so ten purchases take the bar from
                     // 0 to full. The bar is read back from PlayerPrefs so that it matches the
@@ -508,7 +508,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     // The second drone keeps its own saved fill key. Every drone follows the same
                     // 500-coin, 0.1-step rule as the first.
@@ -538,7 +538,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("ThirdFill", PlayerPrefs.GetFloat("ThirdFill") + .1f);
                     d3.fillAmount = PlayerPrefs.GetFloat("ThirdFill");
@@ -566,7 +566,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("FourthFill", PlayerPrefs.GetFloat("FourthFill") + .1f);
                     d4.fillAmount = PlayerPrefs.GetFloat("FourthFill");
@@ -594,7 +594,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("FifthFill", PlayerPrefs.GetFloat("FifthFill") + .1f);
                     d5.fillAmount = PlayerPrefs.GetFloat("FifthFill");
@@ -622,7 +622,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("SixthFill", PlayerPrefs.GetFloat("SixthFill") + .1f);
                     d6.fillAmount = PlayerPrefs.GetFloat("SixthFill");
@@ -649,7 +649,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("SeventhFill", PlayerPrefs.GetFloat("SeventhFill") + .1f);
                     d7.fillAmount = PlayerPrefs.GetFloat("SeventhFill");
@@ -676,7 +676,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("EightFill", PlayerPrefs.GetFloat("EightFill") + .1f);
                     d8.fillAmount = PlayerPrefs.GetFloat("EightFill");
@@ -704,7 +704,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("NineFill", PlayerPrefs.GetFloat("NineFill") + .1f);
                     d9.fillAmount = PlayerPrefs.GetFloat("NineFill");
@@ -731,7 +731,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     PlayerPrefs.SetFloat("TenthFill", PlayerPrefs.GetFloat("TenthFill") + .1f);
                     d10.fillAmount = PlayerPrefs.GetFloat("TenthFill");
@@ -763,7 +763,7 @@ public partial class MainUi : MonoBehaviour
                 if (PlayerPrefs.GetInt("TotalCoins") >= 500)
                 {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-                    MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+                    SetAllTotalCoinTextsOfPanels();
 
                     // This follows the same rule as the main set: 500 coins buys a 0.1 step, and
                     // ten steps fill the bar.

@@ -25,7 +25,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				// The value starts at 0 when the key is absent. Ten purchases add 0.1 ten times,
 				// which costs 5000 coins.
 				PlayerPrefs.SetFloat("SecondFillR", PlayerPrefs.GetFloat("SecondFillR") + 0.1f);
@@ -58,7 +58,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("ThirdFillR", PlayerPrefs.GetFloat("ThirdFillR") + 0.1f);
 				d3R.fillAmount = PlayerPrefs.GetFloat("ThirdFillR");
 				if (d3R.fillAmount == 1)
@@ -84,7 +84,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("FourthFillR", PlayerPrefs.GetFloat("FourthFillR") + 0.1f);
 				d4R.fillAmount = PlayerPrefs.GetFloat("FourthFillR");
 				if (d4R.fillAmount == 1)
@@ -110,7 +110,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("FifthFillR", PlayerPrefs.GetFloat("FifthFillR") + 0.1f);
 				d5R.fillAmount = PlayerPrefs.GetFloat("FifthFillR");
 				if (d5R.fillAmount == 1)
@@ -136,7 +136,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("SixthFillR", PlayerPrefs.GetFloat("SixthFillR") + 0.1f);
 				d6R.fillAmount = PlayerPrefs.GetFloat("SixthFillR");
 				if (d6R.fillAmount == 1)
@@ -162,7 +162,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("SeventhFillR", PlayerPrefs.GetFloat("SeventhFillR") + 0.1f);
 				d7R.fillAmount = PlayerPrefs.GetFloat("SeventhFillR");
 				if (d7R.fillAmount == 1)
@@ -189,7 +189,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("EightFillR", PlayerPrefs.GetFloat("EightFillR") + 0.1f);
 				d8R.fillAmount = PlayerPrefs.GetFloat("EightFillR");
 				if (d8R.fillAmount == 1)
@@ -215,7 +215,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("NineFillR", PlayerPrefs.GetFloat("NineFillR") + 0.1f);
 				d9R.fillAmount = PlayerPrefs.GetFloat("NineFillR");
 				if (d9R.fillAmount == 1)
@@ -241,7 +241,7 @@ public partial class MainUi : MonoBehaviour
 			if (PlayerPrefs.GetInt("TotalCoins") >= 500)
 			{
 				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
-				MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+				SetAllTotalCoinTextsOfPanels();
 				PlayerPrefs.SetFloat("TenthFillR", PlayerPrefs.GetFloat("TenthFillR") + 0.1f);
 				d10R.fillAmount = PlayerPrefs.GetFloat("TenthFillR");
 				if (d10R.fillAmount == 1)
@@ -303,7 +303,7 @@ public partial class MainUi : MonoBehaviour
 		RewardedByAdOrNotText.text = "You Got 50 Coins";
 		// Adds 50 coins. The panel text above must match this amount.
 		PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+50);
-		MainTotalCoins.text = ""+PlayerPrefs.GetInt("TotalCoins");
+		SetAllTotalCoinTextsOfPanels();
 		Check.text = "givecoins";
 		// The reward panel hides itself 2 seconds later through AfterRewarded, which is found by
 		// name.
@@ -395,7 +395,7 @@ public partial class MainUi : MonoBehaviour
 		// Adds 20 coins, which is less than the 50 given in GiveCoins. The text below must match
 		// this amount.
 		PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 20);
-		MainTotalCoins.text = "" + PlayerPrefs.GetInt("TotalCoins");
+		SetAllTotalCoinTextsOfPanels();
 		RewardedByAdOrNotText.text = "20 Coins Awarded";
 		Invoke("AfterRewarded",2f);
 	}

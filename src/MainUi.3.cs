@@ -717,7 +717,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 5)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 500);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 5);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -744,7 +744,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 10)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 1000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 10);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -771,7 +771,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 15)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 2000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 15);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;

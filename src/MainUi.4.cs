@@ -18,7 +18,7 @@ public partial class MainUi : MonoBehaviour
             // PlayerPrefs right after its write, so the text shows the stored value and not a
             // separately computed one.
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 3000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             // The check above guarantees at least 25, so the balance stays at zero or above. For
             // example, 30 diamonds becomes 5, and 1200 coins becomes 4200.
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 25);
@@ -50,7 +50,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 30)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 4000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 30);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -75,7 +75,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 35)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 5000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 35);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -99,7 +99,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 50)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 7000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 50);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -123,7 +123,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 60)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 8000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 60);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;
@@ -147,7 +147,7 @@ public partial class MainUi : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalDiamonds") >= 80)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 10000);
-            MainTotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+            SetAllTotalCoinTextsOfPanels();
             PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 80);
             diamondtext.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
             BuyOrNOtAudioSource.clip = BuyClip;

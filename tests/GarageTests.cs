@@ -129,6 +129,7 @@ public class GarageTests
         game.Restart(("TotalCoins", 2000), ("DroneNumber1Upgraded", "Yes"), ("DroneRNumber1Upgraded", "Yes"));
         game.Tap("MainUi.upgradeDrone1", "MainUi.upgradeDrone1R");
         Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal("1000", game.Text("UpgradeTotalCoins"));
         Assert.Equal(0.2f, PlayerPrefs.GetFloat("FirstFill"), 4);
         Assert.Equal(0.2f, PlayerPrefs.GetFloat("FirstFillR"), 4);
 

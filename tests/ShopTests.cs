@@ -112,7 +112,7 @@ public class ShopTests
             game.Tap("MainUi." + pack);
             coins += got;
             diamonds -= cost;
-            Assert.Equal(coins.ToString(), game.Text("MainTotalCoins"));
+            foreach (var label in new[] { "MainTotalCoins", "UpgradeTotalCoins", "LuckyDrawTotalCoins" }) Assert.Equal(coins.ToString(), game.Text(label));
             Assert.Equal(diamonds.ToString(), game.Text("diamondtext"));
         }
         Assert.True(game.Shown("coinsRewardedPanel"));
@@ -146,6 +146,7 @@ public class ShopTests
         game.Tap("MainUi.EarnGemsVideo", "MainUi.EarnCoinsVideo", "MainUi.EarnKeyVideo", "MainUi.ShowAdOnAdAvailable", "wait 0.1");
         Assert.Equal(6, PlayerPrefs.GetInt("TotalDiamonds"));
         Assert.Equal(170, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal("170", game.Text("UpgradeTotalCoins"));
         Assert.Equal(6, PlayerPrefs.GetInt("TotalKeys"));
         Assert.True(game.Shown("RewardedByAdOrNotPanel"));
         game.Tap("wait 2.1");
