@@ -20,7 +20,8 @@ public class MuzzlePool : MonoBehaviour
 
 	private void FillList()
 	{
-		for (int i = 0; i < count; i++)
+		// At least one flash is added, so GetFlash finds a free one after a refill.
+		for (int i = 0; i < Mathf.Max(count, 1); i++)
 		{
 			var item = Instantiate(muzzlePrefab);
 			muzzleFlashes.Add(item);

@@ -157,6 +157,8 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+
+        public static int Max(int a, int b) => a > b ? a : b;
     }
 
     public static class Random

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -162,6 +163,11 @@ public class PlayTests
         Assert.Contains(Engine.Find<MoveBullet>(), b => b.transform.position.y > 5f);
         game.Tap("PlayerSliderMovement.OnUp", "wait 3");
         Assert.Equal(0, Active("RBullet") + Active("MBullet") + Active("DBullet"));
+
+        // A flash pool sized zero still hands out a flash once all its flashes are busy.
+        var flashes = game.Find<MuzzlePool>();
+        typeof(MuzzlePool).GetField("count", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(flashes, 0);
+        for (int i = 0; i < 30; i++) Assert.NotNull(flashes.GetFlash());
     }
 
     [Fact]
