@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Boss vehicle whose health and firing interval depend on a saved per-vehicle level read once at
-/// start.
+/// Boss vehicle whose health and firing interval depend on a saved per-vehicle level read each time
+/// it appears.
 /// </summary>
 public class BigEnemy : MonoBehaviour
 {
@@ -24,7 +24,7 @@ public class BigEnemy : MonoBehaviour
     private Slider EnemyHealth;
     private PlayUi playui;
 
-    private void Start()
+    private void OnEnable()
     {
         playui = (PlayUi)FindObjectOfType(typeof(PlayUi));
         lookatplayer = GetComponentInChildren<LookAtPlayer>();

@@ -20,7 +20,7 @@ public class HeliEnemy : MonoBehaviour
     private Slider EnemyHealth;
     private PlayUi playui;
 
-    void Start()
+    void OnEnable()
     {
         playui = FindObjectOfType(typeof(PlayUi)) as PlayUi;
         // Starts firing before the level is read, but the coroutine waits 2 seconds before its
@@ -66,7 +66,7 @@ public class HeliEnemy : MonoBehaviour
 
     /// <summary>
     /// Loops until the object is deactivated; deactivating the GameObject stops the coroutine, and
-    /// Start restarts it when the boss is reused.
+    /// OnEnable restarts it when the boss is reused.
     /// </summary>
     IEnumerator FireAfter(int InitialWaitTime)
     {

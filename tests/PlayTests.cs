@@ -301,6 +301,23 @@ public class PlayTests
         Assert.Equal(("Yes", "Tank2", 2), (PlayerPrefs.GetString("IsBigEnemyDestroyed"), PlayerPrefs.GetString("CurrentBigEnemy"), PlayerPrefs.GetInt("Tank1Level")));
         Assert.True(game.Object("DistanceCoverText").GetComponent<Text>().enabled);
         Assert.True(Active("CoinsP") >= 15);
+
+        // A boss that comes back is whole again, at its new level, and fires again.
+        var heli = game.Object("BigEnemyHeli");
+        heli.SetActive(true);
+        game.Tap("wait 0.04");
+        heli.GetComponentInChildren<Slider>().value = 1f;
+        var shot = BulletPooling.instance.GetRegulerBulletToPooled();
+        shot.transform.position = new Vector3(0f, 2f);
+        shot.SetActive(true);
+        game.Tap("wait 0.2");
+        Assert.False(heli.activeSelf);
+        heli.SetActive(true);
+        Assert.Equal(600f, heli.GetComponentInChildren<Slider>().value);
+        game.Tap("wait 5.1");
+        Assert.True(game.Object("HeliMessileLeft").activeSelf);
+        boss.SetActive(true);
+        Assert.Equal(300f, boss.GetComponentInChildren<Slider>().value);
     }
 
     [Fact]
