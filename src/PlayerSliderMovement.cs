@@ -242,20 +242,20 @@ public class PlayerSliderMovement : MonoBehaviour
                 {
                     InvokeRepeating("TrippleFiring", 0.1f, 0.1f);
                 }
-            }
 
-            if (IsTopGunUnLocked)
-            {
-                // The top gun first fires 1 s after the press, then every 2 s while held.
-                InvokeRepeating("MachineGunFiring", 1f, 2f);
-            }
-            if (IsDrone)
-            {
-                InvokeRepeating("DroneFiring", 0.1f, 0.5f);
-            }
-            if (IsDroneRight)
-            {
-                InvokeRepeating("DroneFiringR", 0.1f, 0.5f);
+                if (IsTopGunUnLocked)
+                {
+                    // The top gun first fires 1 s after the press, then every 2 s while held.
+                    InvokeRepeating("MachineGunFiring", 1f, 2f);
+                }
+                if (IsDrone)
+                {
+                    InvokeRepeating("DroneFiring", 0.1f, 0.5f);
+                }
+                if (IsDroneRight)
+                {
+                    InvokeRepeating("DroneFiringR", 0.1f, 0.5f);
+                }
             }
             // The bullet clip plays once per press rather than per shot, and OnUp stops it.
             FireAudio.clip = BulletClip;

@@ -67,7 +67,9 @@ public class PlayTests
         Assert.Equal("No", PlayerPrefs.GetString("IsPlayTutorial"));
 
         game.Tap("PlayerSliderMovement.OnDown", "wait 1.1");
-        Assert.True(Active("RBullet") >= 3 && Active("MBullet") >= 1 && Active("DBullet") >= 2);
+        // Each gun is fired once over: one top-gun shot and two per drone in the first second.
+        Assert.True(Active("RBullet") >= 3);
+        Assert.Equal((1, 4), (Active("MBullet"), Active("DBullet")));
         Die(game);
         game.Tap("AdTimer.OnAdTimeOver", "wait 3");
         Assert.True(game.Object("GameOverRestartBtn").activeSelf);
