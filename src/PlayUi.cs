@@ -668,6 +668,10 @@ public class PlayUi : MonoBehaviour
     public void OnTimerAdClick()
     {
         GameManager.AdRequestFor = "Resume";
+        // The mixer is muted to -50 while the video plays, before either branch, so that
+        // AdRewardedOrNotCo restores both channels from the saved PlayerPrefs values afterwards.
+        audiomixer.SetFloat("Sfx", -50);
+        audiomixer.SetFloat("Music", -50);
         if (AdManager.Instance.RewardedAvailable)
         {
             // The callback runs only when the ad reports a reward. If the player skips, no resume
@@ -681,10 +685,6 @@ public class PlayUi : MonoBehaviour
             AdRewardedOrNotCo("NotRewarded");
             Debug.Log("Not Available");
         }
-        // The mixer is muted to -50 while the video plays. AdRewardedOrNotCo restores both
-        // channels from the saved PlayerPrefs values.
-        audiomixer.SetFloat("Sfx", -50);
-        audiomixer.SetFloat("Music", -50);
         Analytics.CustomEvent("OnTimerAdClick", null);
     }
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.UI;
 using Xunit;
 using static PlayTests;
@@ -116,6 +119,20 @@ public class PlayRulesTests
         Assert.False(game.Object("Car1").activeSelf);
         game.Tap("wait 2.5");
         Assert.True(game.Object("GameOverPanelInner").activeSelf && game.Object("GameOverHomeBtn").activeSelf);
+    }
+
+    [Fact]
+    public void AnAdReviveWithoutAVideoSaysSoAndLeavesTheSoundOn()
+    {
+        using var game = Match();
+        Die(game);
+        AdManager.Instance.RewardedAvailable = false;
+        game.Tap("PlayUi.OnTimerAdClick");
+        Assert.Equal("video not available", game.Text("RewardedOrNotResultText"));
+        var mixer = (Dictionary<string, float>)typeof(AudioMixer).GetField("parameters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.Find<PlayUi>().audiomixer);
+        Assert.Equal((0f, -25f), (mixer["Sfx"], mixer["Music"]));
+        game.Tap("wait 2.5");
+        Assert.True(game.Object("GameOverPanelInner").activeSelf);
     }
 
     [Fact]
