@@ -241,7 +241,7 @@ public class BigEnemy : MonoBehaviour
             if (EnemyHealth.value <= 0)
             {
                 Instantiate(Resources.Load("ExplosionTank"), new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), Quaternion.Euler(0, 0, 0));
-                // No explosion sound spawns on this path, unlike the RBullet path.
+                Instantiate(Resources.Load("ExplosionSfx"), new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), Quaternion.Euler(0, 0, 0));
                 PlayerPrefs.SetString("IsBigEnemyDestroyed", "Yes");
                 if (gameObject.name.Equals("BigEnemyTank1"))
                 {
@@ -340,6 +340,7 @@ public class BigEnemy : MonoBehaviour
             if (EnemyHealth.value <= 0)
             {
                 Instantiate(Resources.Load("ExplosionTank"), new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), Quaternion.Euler(0, 0, 0));
+                Instantiate(Resources.Load("ExplosionSfx"), new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), Quaternion.Euler(0, 0, 0));
                 PlayerPrefs.SetString("IsBigEnemyDestroyed", "Yes");
                 if (gameObject.name.Equals("BigEnemyTank1"))
                 {

@@ -522,9 +522,13 @@ public class BulletPooling : MonoBehaviour
         // above the doubled starting amount, the pool never grows.
         if (isPoolGrow == true &&  RegulerBulletToPooledsList.Count < maxGrowAmount)
         {
-            // A bullet made by growth keeps the prefab's own sprite, since no car or upgrade
-            // sprite is applied here, and it stays in whatever active state the prefab has.
+            // A bullet made by growth takes the car's and upgrade's sprite from the pool's first
+            // bullet, and it stays in whatever active state the prefab has.
             tempGameObject = Instantiate(Resources.Load("RegularBullet") as GameObject);
+            if (RegulerBulletToPooledsList.Count > 0)
+            {
+                tempGameObject.GetComponent<SpriteRenderer>().sprite = RegulerBulletToPooledsList[0].GetComponent<SpriteRenderer>().sprite;
+            }
             RegulerBulletToPooledsList.Add(tempGameObject);
             return tempGameObject;
 

@@ -652,7 +652,7 @@ public class EnemyVehiclePooling : MonoBehaviour
                         if (BigEnemyVan.activeInHierarchy == false)
                         {
                             OnBigEnemyImage("Van");
-                            playui.IncomingDangerEnemyLevelText.text = "Helicopter Level " + PlayerPrefs.GetInt("VanLevel");
+                            playui.IncomingDangerEnemyLevelText.text = "Van Level " + PlayerPrefs.GetInt("VanLevel");
                             playui.IncomingDanger.SetActive(true);
                         }
                     }

@@ -169,6 +169,7 @@ public class HeliEnemy : MonoBehaviour
             if (EnemyHealth.value <= 0)
             {
                 Instantiate(Resources.Load("ExplosionTank"), new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.Euler(0, 0, 0));
+                Instantiate(Resources.Load("ExplosionSfx"), new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.Euler(0, 0, 0));
                 PlayerPrefs.SetString("IsBigEnemyDestroyed", "Yes");
                 PlayerPrefs.SetInt("HelicopterLevel", PlayerPrefs.GetInt("HelicopterLevel") + 1);
                 PlayerPrefs.SetString("CurrentBigEnemy", "Van");
@@ -242,6 +243,7 @@ public class HeliEnemy : MonoBehaviour
             if (EnemyHealth.value <= 0)
             {
                 Instantiate(Resources.Load("ExplosionTank"), new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.Euler(0, 0, 0));
+                Instantiate(Resources.Load("ExplosionSfx"), new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.Euler(0, 0, 0));
                 PlayerPrefs.SetString("IsBigEnemyDestroyed", "Yes");
                 PlayerPrefs.SetInt("HelicopterLevel", PlayerPrefs.GetInt("HelicopterLevel") + 1);
                 PlayerPrefs.SetString("CurrentBigEnemy", "Van");

@@ -132,8 +132,8 @@ public class PlayerManager : MonoBehaviour
 
     /// <summary>
     /// Pickups that arrive as particle collisions get the same handling as the trigger path below,
-    /// with three differences: diamonds also call UpdatePlayCoins here, health always uses the
-    /// "PlayerMaxArmor" key, and AnimateBoost is never called.
+    /// with two differences: health always uses the "PlayerMaxArmor" key, and AnimateBoost is
+    /// never called.
     /// </summary>
     void OnParticleCollision(GameObject other)
     {
@@ -146,7 +146,7 @@ public class PlayerManager : MonoBehaviour
             }else if(other.CompareTag("DiamondP"))
             {
                 Debug.Log("Add One Diamond");
-                playui.UpdatePlayCoins();
+                PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") + 1);
                 Destroy(other.gameObject);
             }else if(other.CompareTag("DoubleBulletP"))
             {
@@ -253,6 +253,7 @@ public class PlayerManager : MonoBehaviour
             }else if(other.CompareTag("DiamondP"))
             {
                 Debug.Log("Add One Diamond");
+                PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") + 1);
                 Destroy(other.gameObject);
             }else if(other.CompareTag("DoubleBulletP"))
             {
