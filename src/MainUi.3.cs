@@ -395,9 +395,14 @@ public partial class MainUi : MonoBehaviour
      {
   
 
-        // The 5 diamonds are taken before OnPlayPressed runs its key check, so the deduction
-        // happens whether or not the match then starts.
-        if (PlayerPrefs.GetInt("TotalDiamonds") >= 5)
+        // Without a key no match starts, so nothing is taken and OnPlayPressed opens the key
+        // panel; with one, the 5 diamonds are taken before the match starts.
+        if (PlayerPrefs.GetInt("TotalKeys") <= 0)
+        {
+            testDrivePanel.SetActive(false);
+            OnPlayPressed();
+        }
+        else if (PlayerPrefs.GetInt("TotalDiamonds") >= 5)
         {
           
              PlayerPrefs.SetInt("TotalDiamonds", PlayerPrefs.GetInt("TotalDiamonds") - 5);
@@ -589,6 +594,8 @@ public partial class MainUi : MonoBehaviour
         else
         {
             keyBuysWhenPlayUnable.SetActive(true);
+            // No match starts, so a test drive asked for is not left on for the next match.
+            PlayerPrefs.SetString("TestDriveOn", "No");
 
         }
 

@@ -54,6 +54,14 @@ public class PlayTests
         game.Tap("MainUi.OnPlayPressed", "wait 2");
         Assert.Equal("Main", Engine.ActiveScene);
         Assert.True(game.Object("keyBuysWhenPlayUnable").activeSelf);
+
+        // A test drive without keys, by diamonds or by a video, takes nothing and leaves no test
+        // drive for the next match, which spends its key.
+        game.Tap("MainUi.DiamondsForTestDrive", "MainUi.AdForTestDrive", "wait 2");
+        Assert.Equal(("Main", 5, "No"), (Engine.ActiveScene, PlayerPrefs.GetInt("TotalDiamonds"), PlayerPrefs.GetString("TestDriveOn")));
+        PlayerPrefs.SetInt("TotalKeys", 1);
+        game.Tap("MainUi.OnPlayPressed", "wait 1.1");
+        Assert.Equal(("Play", 0), (Engine.ActiveScene, PlayerPrefs.GetInt("TotalKeys")));
     }
 
     [Fact]
