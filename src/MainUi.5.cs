@@ -335,8 +335,8 @@ public partial class MainUi : MonoBehaviour {
 	/// </summary>
 	public void OnArmorClick2 () {
 		// The bought check comes first and the level check is nested inside it. When the car is
-		// bought, only a level of 10 or below does anything, and a higher level shows and plays
-		// nothing.
+		// bought, a level of 10 or below opens the armour screen and a higher level plays the
+		// maxed sound; an unbought car gets the purchase panel whatever its armour level.
 		if (PlayerPrefs.GetString ("CarNumber" + CurrentCarShowing.ToString () + "Selected").Equals ("Yes")) {
 			// The armour level key carries the slot number but not the car number, so all cars
 			// read the same level here.
@@ -348,10 +348,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade2") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade2") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -370,10 +370,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade3") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade3") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -391,10 +391,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade4") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade4") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -412,10 +412,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade5") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade5") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -433,10 +433,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade6") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade6") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -454,10 +454,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade7") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade7") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -475,10 +475,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade8") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade8") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -496,10 +496,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade9") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade9") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -517,10 +517,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade10") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade10") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -538,10 +538,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade11") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade11") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -559,10 +559,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade12") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade12") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -580,10 +580,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade13") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade13") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;
@@ -601,10 +601,10 @@ public partial class MainUi : MonoBehaviour {
 				DownCarButton.SetActive (false);
 				CarSwipeScript.SetActive (false);
 				SubMenuArmorUpgrade [CurrentCarShowing - 1].SetActive (true);
+			} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade14") >= 10) {
+				BuyOrNOtAudioSource.clip = BuyClip;
+				BuyOrNOtAudioSource.Play ();
 			}
-		} else if (PlayerPrefs.GetInt ("CurrentArmorUpgrade14") >= 10) {
-			BuyOrNOtAudioSource.clip = BuyClip;
-			BuyOrNOtAudioSource.Play ();
 		} else {
 			CarBuyPanel.SetActive (true);
 			BuyOrNOtAudioSource.clip = NotBuyClip;

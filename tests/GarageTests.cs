@@ -288,6 +288,11 @@ public class GarageTests
         Assert.Equal(3, PlayerPrefs.GetInt("CurrentArmorUpgrade2"));
         Assert.Equal(3, PlayerPrefs.GetInt("PlayerMaxArmor2"));
         Assert.Equal(30, PlayerPrefs.GetInt("TotalCoins"));
+
+        // An unbought car's armour tap offers the car, whatever the armour's level.
+        game.Restart(("CurrentArmorUpgrade3", 11));
+        game.Tap("MainUi.CarUpDown 1", "MainUi.CarUpDown 1", "MainUi.OnArmorClick3");
+        Assert.True(game.Shown("CarBuyPanel"));
     }
 
     [Fact]
