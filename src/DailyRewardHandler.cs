@@ -88,8 +88,8 @@ public class DailyRewardHandler : MonoBehaviour
             {
                 System.TimeSpan difference = System.DateTime.Now.Subtract(oldDate);
                 // Remaining time is built from each component on its own, e.g. 2h10m5s elapsed
-                // shows "21 : 49 : 55"; the seconds part runs from 60 down to 1, never 0.
-                RewardInNext.text = "time left " + "" + (23 - difference.Hours) + " : " + (59 - difference.Minutes) + " : " + (60 - difference.Seconds);
+                // shows "21 : 49 : 54"; the seconds part runs from 59 down to 0.
+                RewardInNext.text = "time left " + "" + (23 - difference.Hours) + " : " + (59 - difference.Minutes) + " : " + (59 - difference.Seconds);
                 if (difference.Days >= 1)
                 {
                     break;

@@ -643,7 +643,7 @@ public class GameManager : MonoBehaviour
             if (!PlayerPrefs.HasKey("CurrentTestCar"))
             {
              
-                PlayerPrefs.GetInt("CurrentTestCar", 0);
+                PlayerPrefs.SetInt("CurrentTestCar", 0);
             }
 
             if (!PlayerPrefs.HasKey("TestDriveCar2"))

@@ -77,6 +77,7 @@ public class HandleAds : MonoBehaviour
         if (ad.Equals("GlaxyWar"))
         {
             AdsToShowList[0].SetActive(false);
+            ShowInstructions();
         }
         
         

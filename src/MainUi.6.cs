@@ -46,12 +46,9 @@ public partial class MainUi : MonoBehaviour
     {
         if (buypaint.Equals("Paint1"))
         {
-            // Here the old selection is reset before the ownership check. In the other branches
-            // the reset happens only once selecting or buying succeeds.
-            handlepaintupgrade();
-
             if (PlayerPrefs.GetString("IsPaint1Buy").Equals("Yes"))
             {
+                handlepaintupgrade();
                 PlayerPrefs.SetString("CurrentPaint", "Paint1");
                 // The equipped paint's button is disabled and ticked, so pressing it again cannot
                 // re-run the selection.
