@@ -75,7 +75,7 @@ public class PlayTests
         Assert.Equal("No", PlayerPrefs.GetString("IsPlayTutorial"));
 
         game.Tap("PlayerSliderMovement.OnDown", "wait 1.1");
-        // Each gun is fired once over: one top-gun shot and two per drone in the first second.
+        // Each gun is scheduled once: one top-gun shot and two per drone in the first second.
         Assert.True(Active("RBullet") >= 3);
         Assert.Equal((1, 4), (Active("MBullet"), Active("DBullet")));
         Die(game);
