@@ -41,8 +41,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
         playermanager = (PlayerManager)FindObjectOfType(typeof(PlayerManager));
 
-        var CurrentCar = PlayerPrefs.GetInt("CurrentCar");
-
         regularGunAnimator = playermanager.GunAnim();
         ChildCarAnimator = playermanager.gameObject.GetComponentInChildren<Animator>();
 
@@ -385,13 +383,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void FiringPD()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         ins(new Vector2(playermanager.gameObject.transform.position.x + 0.75f, playermanager.gameObject.transform.position.y + 1.5f), Quaternion.Euler(0, 0, -4));
         ins(new Vector2(playermanager.gameObject.transform.position.x - 0.75f, playermanager.gameObject.transform.position.y + 1.5f), Quaternion.Euler(0, 0, 4));
         ins(new Vector2(playermanager.gameObject.transform.position.x + 0.15f, playermanager.gameObject.transform.position.y + 2.2f), Quaternion.Euler(0, 0, 0));
@@ -400,13 +391,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void TrippleFiring()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         // A null from the regular pool ends the whole volley before any barrel or side gun fires.
         if (BulletPooling.instance.GetRegulerBulletToPooled() == null)
         {
@@ -441,13 +425,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void DoubleFiring()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         if(BulletPooling.instance.GetRegulerBulletToPooled() == null)
         {
             return;
@@ -498,13 +475,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void MachineGunFiring()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         // The top gun draws from its own pool, so running out of regular bullets does not stop it.
         var machinebullet = BulletPooling.instance.GetMachineGunBulletToPooled();
 
@@ -519,13 +489,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void DroneFiring()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         var machinebullet = BulletPooling.instance.GetDroneBulletToPooled();
 
         if (machinebullet == null)
@@ -542,13 +505,6 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void DroneFiringR()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         var machinebullet = BulletPooling.instance.GetDroneBulletToPooledR();
 
         if (machinebullet == null)
@@ -568,13 +524,6 @@ public class PlayerSliderMovement : MonoBehaviour
     /// </summary>
     public IEnumerator BulletShootsCo()
     {
-        var CurrentCar = 0;
-        if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-        {
-            CurrentCar = PlayerPrefs.GetInt("CurrentTestCar");
-        }
-        else { CurrentCar = PlayerPrefs.GetInt("CurrentCar"); }
-
         BulletShoots = 2;
         // Scaled wait. A 4 s window spent entirely released at timeScale 0.4 lasts 10 s of real
         // time.
