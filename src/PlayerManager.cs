@@ -27,7 +27,6 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        var CurrentCar = PlayerPrefs.GetInt("CurrentCar");
          if(PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
         {
                 Pistols.SetActive(true);
