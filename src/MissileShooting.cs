@@ -17,15 +17,6 @@ public class MissileShooting : MonoBehaviour
 		{
 			StartCoroutine("FireMissile");
 		}
-		int currentCar = 0;
-		if (PlayerPrefs.GetString("TestDriveOn").Equals("Yes"))
-		{
-			currentCar = PlayerPrefs.GetInt("CurrentTestCar");
-		}
-		else
-		{
-			currentCar = PlayerPrefs.GetInt("CurrentCar");
-		}
 		Player = GameObject.FindGameObjectWithTag("Player");
 
 	}
