@@ -340,8 +340,7 @@ public class PlayerSliderMovement : MonoBehaviour
     {
         if (touched == true)
         {
-            var camangle = PlayerMovementSlider.value;
-            sender = camangle - old;
+            sender = PlayerMovementSlider.value - old;
 
             playermanager.PlayerPosition(sender);
 
