@@ -488,33 +488,33 @@ public class PlayerSliderMovement : MonoBehaviour
 
     void DroneFiring()
     {
-        var machinebullet = BulletPooling.instance.GetDroneBulletToPooled();
+        var dronebullet = BulletPooling.instance.GetDroneBulletToPooled();
 
-        if (machinebullet == null)
+        if (dronebullet == null)
         {
             return;
         }
 
         // Drone shots start 1 unit above the left drone and follow it, because its current
         // position is read on every call.
-        machinebullet.transform.position = new Vector2(dronefordronebulletposition.position.x, dronefordronebulletposition.position.y + 1f);
+        dronebullet.transform.position = new Vector2(dronefordronebulletposition.position.x, dronefordronebulletposition.position.y + 1f);
 
-        machinebullet.SetActive(true);
+        dronebullet.SetActive(true);
     }
 
     void DroneFiringR()
     {
-        var machinebullet = BulletPooling.instance.GetDroneBulletToPooledR();
+        var dronebullet = BulletPooling.instance.GetDroneBulletToPooledR();
 
-        if (machinebullet == null)
+        if (dronebullet == null)
         {
             return;
         }
 
         // Same as the left drone but from the right drone's pool and transform.
-        machinebullet.transform.position = new Vector2(dronefordronebulletpositionR.position.x, dronefordronebulletpositionR.position.y + 1f);
+        dronebullet.transform.position = new Vector2(dronefordronebulletpositionR.position.x, dronefordronebulletpositionR.position.y + 1f);
 
-        machinebullet.SetActive(true);
+        dronebullet.SetActive(true);
     }
 
     /// <summary>
