@@ -177,8 +177,8 @@ public class PlayerManager : MonoBehaviour
                  Destroy(other.gameObject);
             }else if(other.CompareTag("BoostP"))
             {
-                var obj = (Boost)FindObjectOfType(typeof(Boost));
-                    if(obj == null)
+                var boost = (Boost)FindObjectOfType(typeof(Boost));
+                    if(boost == null)
                     {
                         Instantiate(Resources.Load("Boost"), transform.position, Quaternion.Euler(0,0,0));
                     }
@@ -278,8 +278,8 @@ public class PlayerManager : MonoBehaviour
                  Destroy(other.gameObject);
             }else if(other.CompareTag("BoostP"))
             {
-                var obj = (Boost)FindObjectOfType(typeof(Boost));
-                    if(obj == null)
+                var boost = (Boost)FindObjectOfType(typeof(Boost));
+                    if(boost == null)
                     {
                         Instantiate(Resources.Load("Boost"), transform.position, Quaternion.Euler(0,0,0));
                     }
