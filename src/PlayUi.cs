@@ -63,13 +63,13 @@ public class PlayUi : MonoBehaviour
     }
     #endregion
 
-    #region MyRegion
+    #region Player, Countdown Sound And Missiles
     public GameObject PlayerObj;
     public GameObject CountdownSfxObj;
     public MissileShooting missileshooting;
     #endregion
 
-    #region my region
+    #region Cars And Drones
     public GameObject[] Drones;
     public GameObject[] Cars;
     #endregion
