@@ -378,9 +378,9 @@ public class EnemyVehicle : MonoBehaviour
     {
         // The impact effect sits 2.2 units below the vehicle centre and at z = -1 so it renders in
         // front.
-        Vector3 temp = transform.position - Vector3.up * 2.2f;
-        temp.z = -1;
-        Instantiate(Resources.Load("vfx-bulletImpact"), temp, Quaternion.Euler(180, 0, 0));
+        Vector3 impactPosition = transform.position - Vector3.up * 2.2f;
+        impactPosition.z = -1;
+        Instantiate(Resources.Load("vfx-bulletImpact"), impactPosition, Quaternion.Euler(180, 0, 0));
     }
     void SpawnBlownParticles()
     {
