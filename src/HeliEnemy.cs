@@ -77,7 +77,7 @@ public class HeliEnemy : MonoBehaviour
         {
             // FireRate is an int, so the interval is whole seconds: 4 at level 1, 3 otherwise.
             yield return new WaitForSeconds(FireRate);
-            FireTankBullet();
+            FireMissiles();
         }
     }
 
@@ -85,7 +85,7 @@ public class HeliEnemy : MonoBehaviour
     /// Reuses the two missile objects instead of spawning new ones, so a volley fired before the
     /// last one finishes moves the missiles back to the launch points.
     /// </summary>
-    void FireTankBullet()
+    void FireMissiles()
     {
         HeliMessileLeft.transform.position = HeliMessileInsPointLeft.transform.position;
         HeliMessileRight.transform.position = HeliMessileInsPointRight.transform.position;
