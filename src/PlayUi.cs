@@ -83,9 +83,9 @@ public class PlayUi : MonoBehaviour
     #endregion
     private void Awake()
     {
-        foreach (var Cars in Cars)
+        foreach (var car in Cars)
         {
-            Cars.SetActive(false);
+            car.SetActive(false);
         }
            
         GameManager.BoostIsOn = false;
