@@ -111,12 +111,12 @@ public class PlayerManager : MonoBehaviour
     /// PlayerMaxRight]. The step is only added while x is already in range, so a car pushed outside
     /// is first clamped and can move again on the next call.
     /// </summary>
-    public void PlayerPosition(float position)
+    public void PlayerPosition(float step)
     {
         // The step is added before clamping, so x can overshoot by up to one step; with limits
-        // ±4.2, x = 4.0 and position = 0.5 gives 4.5, which the checks below clamp to 4.2.
+        // ±4.2, x = 4.0 and step = 0.5 gives 4.5, which the checks below clamp to 4.2.
         if (rb2d.position.x >= PlayerMaxLeft && rb2d.position.x <= PlayerMaxRight){
-            rb2d.position = new Vector2 (rb2d.position.x + position, rb2d.position.y);
+            rb2d.position = new Vector2 (rb2d.position.x + step, rb2d.position.y);
         }
         if(rb2d.position.x < PlayerMaxLeft){
             rb2d.position = new Vector2(PlayerMaxLeft,rb2d.position.y);
