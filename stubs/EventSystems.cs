@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.EventSystems, which MainUi.5.cs imports: the scene's input module.
+// Stand-in for UnityEngine.EventSystems, which MainUi.TopGunArmorAndPaintTaps.cs imports: the scene's input module.
 // The host program plays it, so the type only holds the namespace.
 namespace UnityEngine.EventSystems
 {
