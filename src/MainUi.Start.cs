@@ -66,7 +66,6 @@ public partial class MainUi : MonoBehaviour
         d10R.fillAmount = PlayerPrefs.GetFloat("TenthFillR");
 
 
-        PlayUi PlayUiObj = (PlayUi)FindObjectOfType(typeof(PlayUi));
 
         // The coroutine is restarted only when the saved flag is exactly "No". A missing key
         // returns an empty string, so it does not start.
@@ -129,7 +128,6 @@ public partial class MainUi : MonoBehaviour
         if(PlayerPrefs.GetFloat("SVDestroy") <= 10000)
         {
             smallVehicleDestroyImage.fillAmount = PlayerPrefs.GetFloat("SVDestroy")/10000;
-            float spVolume = PlayerPrefs.GetFloat("SVDestroy")/10000;
             smallVehicleDestroyText.text = (((PlayerPrefs.GetFloat("SVDestroy")/10000)*100).ToString("0"))+"%";
         }
        if(PlayerPrefs.GetFloat("HVDestroy") <= 10000)
