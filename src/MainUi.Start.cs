@@ -731,40 +731,40 @@ public partial class MainUi : MonoBehaviour
         // The mounted side pistols loop over the same 1 to 14 keys as the upgrade blocks above.
         // Index 1 drops the suffix to match "IsSideWeaponUpgraded", and gun n lights
         // SidePistolsObj[n-1].
-        for (int GunScript = 1; GunScript <= 14; GunScript++)
+        for (int gun = 1; gun <= 14; gun++)
         {
-            if (GunScript == 1)
+            if (gun == 1)
             {
                 if (PlayerPrefs.GetString("IsSideWeaponUpgraded").Equals("Yes"))
                 {
-                    SidePistolsObj[GunScript-1].SetActive(true);
+                    SidePistolsObj[gun-1].SetActive(true);
                 }
             }
             else
             {
-                if (PlayerPrefs.GetString("IsSideWeaponUpgraded" + GunScript).Equals("Yes"))
+                if (PlayerPrefs.GetString("IsSideWeaponUpgraded" + gun).Equals("Yes"))
                 {
-                    SidePistolsObj[GunScript - 1].SetActive(true);
+                    SidePistolsObj[gun - 1].SetActive(true);
                 }
             }
         }
 
         // The top machine guns use the same suffix rule: gun 1 reads "IsTopGunUpgraded", and gun n
         // lights TopMachineGunObj[n-1]. Guns are only ever switched on here, never off.
-        for (int TopMGunsScript = 1; TopMGunsScript <= 14; TopMGunsScript++)
+        for (int gun = 1; gun <= 14; gun++)
         {
-            if (TopMGunsScript == 1)
+            if (gun == 1)
             {
                 if (PlayerPrefs.GetString("IsTopGunUpgraded").Equals("Yes"))
                 {
-                    TopMachineGunObj[TopMGunsScript-1].SetActive(true);
+                    TopMachineGunObj[gun-1].SetActive(true);
                 }
             }
             else
             {
-                if (PlayerPrefs.GetString("IsTopGunUpgraded" + TopMGunsScript).Equals("Yes"))
+                if (PlayerPrefs.GetString("IsTopGunUpgraded" + gun).Equals("Yes"))
                 {
-                    TopMachineGunObj[TopMGunsScript-1].SetActive(true);
+                    TopMachineGunObj[gun-1].SetActive(true);
                 }
                  
             }
