@@ -11,7 +11,7 @@ public partial class MainUi : MonoBehaviour
 
 
 
-    #region My Methods
+    #region Pickup Upgrades
 
 
     private void AdjustBoostPickupUpgrade()
@@ -348,7 +348,7 @@ public partial class MainUi : MonoBehaviour
     
     
     
-    #region My Methods
+    #region Cars, Drones And The Coin Lucky Draw
     
     
 
