@@ -588,7 +588,7 @@ public partial class MainUi : MonoBehaviour
             loadingPanel.SetActive(true);
             // ProcessPlay runs only when the loader calls it back, so any state set before this
             // call is what ProcessPlay will read.
-            loading.Load(new System.Action(ProcessPlay));
+            loading.Load(ProcessPlay);
 
         }
         else
