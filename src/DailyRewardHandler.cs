@@ -34,8 +34,7 @@ public class DailyRewardHandler : MonoBehaviour
         }
         // PlayDate is written in two formats (fixed pattern here, culture default in
         // CollectDailyReward); both are parsed back with Convert.ToDateTime.
-        string temp = PlayerPrefs.GetString("PlayDate");
-        oldDate = System.Convert.ToDateTime(temp);
+        oldDate = System.Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
         Debug.Log("LastDay: " + oldDate);
         Debug.Log("CurrDay: " + System.DateTime.Now);
         // A stored Day outside 1..5 shows no marker.
@@ -113,9 +112,8 @@ public class DailyRewardHandler : MonoBehaviour
     {
         Debug.Log("New Reward!");
         System.DateTime currDate = System.DateTime.Now;
-        string temp = System.Convert.ToString(currDate);
         // The claim time becomes the new start of the next one-day wait.
-        PlayerPrefs.SetString("PlayDate", temp);
+        PlayerPrefs.SetString("PlayDate", System.Convert.ToString(currDate));
 
         if (PlayerPrefs.GetInt("Day") == 1)
         {
@@ -163,8 +161,7 @@ public class DailyRewardHandler : MonoBehaviour
         // was just updated.
         UpgradeTotalCoins.text = MainTotalCoins.text;
         LuckyDrawTotalCoins.text = MainTotalCoins.text;
-        string temp1 = PlayerPrefs.GetString("PlayDate");
-        oldDate = System.Convert.ToDateTime(temp1);
+        oldDate = System.Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
         CollectDailyRewardObj.SetActive(false);
         StartCounting = false;
         // StartCounting is cleared first, or the coroutine would loop without updating the label.
