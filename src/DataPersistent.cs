@@ -24,7 +24,6 @@ public class DataPersistent : MonoBehaviour
     {
         // Creates or truncates the file and closes it without writing to it.
         FileStream file = File.Create(Application.persistentDataPath + "/DailyChallenges.dat");
-        var Data = new DailyChallengesScript();
         file.Close();
     }
 }
