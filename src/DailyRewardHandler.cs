@@ -13,7 +13,7 @@ public class DailyRewardHandler : MonoBehaviour
     public Text RewardInNext, CoinsRewardedText, MainTotalCoins, LuckyDrawTotalCoins, UpgradeTotalCoins;
 
     System.DateTime oldDate;
-    private bool StartCounting;
+    private bool CountdownOver;
     MainUi mui;
 
 
@@ -65,17 +65,17 @@ public class DailyRewardHandler : MonoBehaviour
         {
             CollectDailyRewardObj.SetActive(true);
             RewardInNext.text = "time left 00 : 00 : 00 ";
-            StartCounting = true;
+            CountdownOver = true;
         }
         else
         {
-            StartCounting = false;
+            CountdownOver = false;
             StartCoroutine("Counting");
             CollectDailyRewardObj.SetActive(false);
         }
     }
     /// <summary>
-    /// Ticks once a second while StartCounting is false and stops once a whole day has passed, then
+    /// Ticks once a second while CountdownOver is false and stops once a whole day has passed, then
     /// enables the collect button.
     /// </summary>
     IEnumerator Counting()
@@ -83,7 +83,7 @@ public class DailyRewardHandler : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(1);
-            if (!StartCounting)
+            if (!CountdownOver)
             {
                 System.TimeSpan difference = System.DateTime.Now.Subtract(oldDate);
                 // Remaining time is built from each component on its own, e.g. 2h10m5s elapsed
@@ -97,7 +97,7 @@ public class DailyRewardHandler : MonoBehaviour
         }
         CollectDailyRewardObj.SetActive(true);
         RewardInNext.text = "time left 00 : 00 : 00 ";
-        StartCounting = true;
+        CountdownOver = true;
     }
     public void OnDailyCoinsReward()
     {
@@ -163,8 +163,8 @@ public class DailyRewardHandler : MonoBehaviour
         LuckyDrawTotalCoins.text = MainTotalCoins.text;
         oldDate = System.Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
         CollectDailyRewardObj.SetActive(false);
-        StartCounting = false;
-        // StartCounting is cleared first, or the coroutine would loop without updating the label.
+        CountdownOver = false;
+        // CountdownOver is cleared first, or the coroutine would loop without updating the label.
         StartCoroutine("Counting");
         CoinsRewardedPanel.SetActive(true);
         // Hides the "coins rewarded" panel after two seconds.
